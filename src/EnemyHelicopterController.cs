@@ -139,15 +139,15 @@ public class EnemyHelicopterController : MonoBehaviour
     public void die_with_airstrike()
     {
         Instantiate(airstrike_explosion, transform.position, Quaternion.identity);
-        // Two hits so the first crosses the smoke or fire thresholds and the second kills: 100 -
-        // 190 = -90, which already dies, and the second hit counts the kill again.
-        damage_is(190);
+        // Two hits so the first crosses the fire threshold and the second kills: 100 - 95 = 5
+        // shows fire, as a vehicle's halved 190 does.
+        damage_is(95);
         damage_is(15000);
     }
 
     public void die_with_barrel_explosion()
     {
-        damage_is(190);
+        damage_is(95);
         damage_is(15000);
     }
 

@@ -36,6 +36,7 @@ public class EnemyVehicles : MonoBehaviour {
         if (health < 0) {
             sound_manager.SendMessage("barrel_shot_sound");
             GameManager.soldier_killed++;
+            GameManager.humvee_destroyed++;
             InGameGUI in_game_gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
             in_game_gui_script.update_soldier_killed();
             Destroy_Me();

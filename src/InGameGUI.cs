@@ -260,6 +260,7 @@ public class InGameGUI : MonoBehaviour
     {
         
         PlayerPrefs.SetInt("rate_us_pressed", 1);
+        Application.OpenURL(links.rate_us_link);
         Camera.main.SendMessage("play_click_sound");
     }
 
@@ -377,6 +378,7 @@ public class InGameGUI : MonoBehaviour
 
     public void fb_pressed()
     {
+        Application.OpenURL(links.fb_link);
     }
 
     public void calculate_scores()
@@ -681,6 +683,8 @@ public class InGameGUI : MonoBehaviour
 
     public void simple_share()
     {
+        Share share_obj = FindObjectOfType(typeof(Share)) as Share;
+        share_obj.share_game();
     }
 
     public void share_close_btn()
@@ -703,6 +707,7 @@ public class InGameGUI : MonoBehaviour
     #endregion
     public void open_more_games()
     {
+        Application.OpenURL(links.more_games_link);
     }
 
 
@@ -727,6 +732,7 @@ public class InGameGUI : MonoBehaviour
 
     public void open_fb_link()
     {
+        Application.OpenURL(links.fb_link);
     }
 
     public void switch_gun()

@@ -10,8 +10,16 @@ public class Purchaser : MonoBehaviour, IStoreListener {
 	static IExtensionProvider m_StoreExtensionProvider;
 
 	public static string NO_ADS="com.examplestudio.guns.fire.shooting_remove_ads";
+	public static string[] COIN_PACKS={
+		"com.examplestudio.guns.fire.shooting_coins_pack_1",
+		"com.examplestudio.guns.fire.shooting_coins_pack_2",
+		"com.examplestudio.guns.fire.shooting_coins_pack_3",
+		"com.examplestudio.guns.fire.shooting_coins_pack_4",
+		"com.examplestudio.guns.fire.shooting_coins_pack_5"
+	};
 
 	void Start () {
+		get_values_of_coins();
 		if(m_StoreController==null){
 			InitializePurchasing();
 		}
@@ -23,6 +31,9 @@ public class Purchaser : MonoBehaviour, IStoreListener {
 		}
 		ConfigurationBuilder builder=ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
 		builder.AddProduct(NO_ADS, ProductType.NonConsumable);
+		foreach(string pack in COIN_PACKS){
+			builder.AddProduct(pack, ProductType.Consumable);
+		}
 		UnityPurchasing.Initialize(this, builder);
 	}
 
@@ -33,6 +44,12 @@ public class Purchaser : MonoBehaviour, IStoreListener {
 	public void buy_remove_ads(){
 		BuyProductID(NO_ADS);
 	}
+
+	public void buy_cash_pack_1(){ BuyProductID(COIN_PACKS[0]); }
+	public void buy_cash_pack_2(){ BuyProductID(COIN_PACKS[1]); }
+	public void buy_cash_pack_3(){ BuyProductID(COIN_PACKS[2]); }
+	public void buy_cash_pack_4(){ BuyProductID(COIN_PACKS[3]); }
+	public void buy_cash_pack_5(){ BuyProductID(COIN_PACKS[4]); }
 
 	void BuyProductID(string productId){
 		if(IsInitialized()){
@@ -75,11 +92,15 @@ public class Purchaser : MonoBehaviour, IStoreListener {
 	}
 
 	public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args){
+		int pack=Array.IndexOf(COIN_PACKS, args.purchasedProduct.definition.id);
 		if(string.Equals(args.purchasedProduct.definition.id, NO_ADS, StringComparison.Ordinal)){
 			Debug.Log("Remove ad succesfully through remove ad pack");
 			PlayerPrefs.SetInt("ads_removed",1);
 			ads_calling.ads_removed=true;
 			disable_our_ads();
+		}else if(pack>=0){
+			PlayerPrefs.SetInt("total_coins", PlayerPrefs.GetInt("total_coins")+coins_count[pack]);
+			show_gui_values();
 		}else{
 			Debug.Log(string.Format("ProcessPurchase: FAIL. Unrecognized product: '{0}'", args.purchasedProduct.definition.id));
 		}
@@ -108,6 +129,7 @@ public class Purchaser : MonoBehaviour, IStoreListener {
 	}
 
 	public void get_values_of_coins(){
+		coins_count=new int[]{500, 1200, 2500, 6000, 15000};
 	}
 
 	public void get_callback_gameobject(GameObject obj_name){

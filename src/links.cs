@@ -20,6 +20,7 @@ public class links:MonoBehaviour {
 	public static string  more_games_link=string.Empty;
 	public static string more_games_link1="https://play.google.com/store/apps/developer?id=Example+Studio";
 	public static string privacy_link="https://studio.example/privacy-policy";
+	public static string fb_link="https://www.facebook.com/examplestudio";
 
 	public game_for plate_form;
 	

@@ -142,6 +142,7 @@ public class main_menu_1 : MonoBehaviour
 	}
 	public void more_game_pressed()
 	{
+        Application.OpenURL(links.more_games_link);
     }
 
 	public void level_btn_pressed(int level_no_pressed)
@@ -305,6 +306,7 @@ public class main_menu_1 : MonoBehaviour
     }
     public void Fb_open()
     {
+        Application.OpenURL(links.fb_link);
     }
 
 
@@ -341,6 +343,15 @@ public class main_menu_1 : MonoBehaviour
         if (PlayerPrefs.HasKey("rate_us_pressed") == false)
         {
             PlayerPrefs.SetInt("rate_us_pressed", 0);
+        }
+        for (int i = 1; i <= 3; i++)
+        {
+            // Stars of each level, a digit each after an unused first character, as show_values
+            // reads them.
+            if (!PlayerPrefs.HasKey("stars_value" + i))
+            {
+                PlayerPrefs.SetString("stars_value" + i, new string('0', 31));
+            }
         }
         if(PlayerPrefs.HasKey("current_rank") == false)
         {

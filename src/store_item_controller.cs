@@ -76,6 +76,10 @@ public class store_item_controller : MonoBehaviour {
     public void bombard_enemies() {
         if (air_strike_count > 0) {
             consume_air_strike();
+            jet.SetActive(true);
+            foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("enemy_soldier")) {
+                enemy.SendMessage("die_with_airstrike", SendMessageOptions.DontRequireReceiver);
+            }
         }
 
     }//bomberd_enemies
