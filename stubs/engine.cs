@@ -239,7 +239,7 @@ namespace UnityEngine
             return go;
         }
 
-        internal static void destroy_later(Object obj, float seconds) { destroys.Add(new pending { target = obj, due = clock + seconds }); }
+        internal static void destroy_later(Object obj, float seconds) { destroys.Add(new pending { target = obj, due = clock + seconds - 1e-4 }); }
 
         static void end_destroys()
         {
@@ -335,7 +335,7 @@ namespace UnityEngine
                 return;
             }
             r.wake_frame = frame + 1;
-            r.wake_time = r.body.Current is WaitForSeconds wait ? clock + wait.seconds - 1e-6 : 0;
+            r.wake_time = r.body.Current is WaitForSeconds wait ? clock + wait.seconds - 1e-4 : 0;
             r.www = r.body.Current as WWW;
         }
 
@@ -346,7 +346,7 @@ namespace UnityEngine
 
         internal static void invoke(MonoBehaviour owner, string method, float seconds)
         {
-            invokes.Add(new pending { target = owner, method = method, due = clock + seconds - 1e-6 });
+            invokes.Add(new pending { target = owner, method = method, due = clock + seconds - 1e-4 });
         }
     }
 
