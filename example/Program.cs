@@ -15,6 +15,7 @@ public static class player
 
     public static void Main()
     {
+        Engine.on_line = say;
         PlayerPrefs.load(Path.Combine(AppContext.BaseDirectory, "saves.txt"));
         WWW.proxy = more_games().proxy;
         scenes.register();
@@ -26,8 +27,27 @@ public static class player
         {
             try { run(line); }
             catch (Exception e) { Console.WriteLine("? " + e.Message + "\n" + help); }
+            say(null);
         }
         PlayerPrefs.Save();
+    }
+
+    static string last;
+    static int repeats;
+
+    // Prints what the game prints; a run of the same line, as a burst of shots, is told once with
+    // its count.
+    static void say(string line)
+    {
+        if (line != null && line == last)
+        {
+            repeats++;
+            return;
+        }
+        if (repeats > 0) Console.WriteLine("  (" + repeats + " times more)");
+        repeats = 0;
+        last = line;
+        if (line != null) Console.WriteLine(line);
     }
 
     // The pages of the account that remote_more_games asks for, each the link to one game.

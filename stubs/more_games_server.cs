@@ -27,6 +27,7 @@ public class more_games_server
         {
             using (TcpClient client = await listener.AcceptTcpClientAsync())
             using (NetworkStream stream = client.GetStream())
+            try
             {
                 StreamReader reader = new StreamReader(stream);
                 string[] request = (await reader.ReadLineAsync() ?? "").Split(' ');
@@ -39,6 +40,7 @@ public class more_games_server
                 await stream.WriteAsync(head, 0, head.Length);
                 await stream.WriteAsync(content, 0, content.Length);
             }
+            catch (IOException) { }
         }
     }
 }

@@ -160,6 +160,7 @@ public class menu_tests : game
         Assert.False(shown("nec_panel"));
         purchaser.ProcessPurchase(new PurchaseEventArgs(new Product { definition = new ProductDefinition { id = Purchaser.NO_ADS } }));
         Assert.False(shown("remove_ads_button"));
+        purchaser.ProcessPurchase(new PurchaseEventArgs(new Product { definition = new ProductDefinition { id = "other" } }));
         Application.platform = RuntimePlatform.IPhonePlayer;
         run("tap ads RestorePurchases");
         Assert.Equal(2510, PlayerPrefs.GetInt("total_coins"));
