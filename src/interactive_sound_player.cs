@@ -8,12 +8,13 @@ using UnityEngine;
 [RequireComponent(typeof(AudioSource))]
 public class interactive_sound_player : MonoBehaviour
 {
-    public AudioClip click_sound;
-    public AudioClip click_sound_2;
-    public AudioClip mission_accomplish_sound;
-    public AudioClip heli_fire_sound;
-    public AudioClip barrel_sound;
-    public AudioClip fire_sound;
+    public AudioClip click_clip;
+    public AudioClip click_2_clip;
+    public AudioClip click_sound_clip;
+    public AudioClip mission_accomplish_clip;
+    public AudioClip heli_fire_clip;
+    public AudioClip barrel_shot_clip;
+    public AudioClip fire_clip;
 
     void play(AudioClip clip)
     {
@@ -24,11 +25,11 @@ public class interactive_sound_player : MonoBehaviour
         source.PlayOneShot(clip);
     }
 
-    public void Click() { play(click_sound); }
-    public void Click2() { play(click_sound_2); }
-    public void play_click_sound() { play(click_sound); }
-    public void play_mission_accomplish_sound() { play(mission_accomplish_sound); }
-    public void play_heli_fire_sound() { play(heli_fire_sound); }
-    public void barrel_shot_sound() { play(barrel_sound); }
-    public void play_fire_sound() { play(fire_sound); }
+    public void Click() { play(click_clip); }
+    public void Click2() { play(click_2_clip); }
+    public void play_click_sound() { play(click_sound_clip); }
+    public void play_mission_accomplish_sound() { play(mission_accomplish_clip); }
+    public void play_heli_fire_sound() { play(heli_fire_clip); }
+    public void barrel_shot_sound() { play(barrel_shot_clip); }
+    public void play_fire_sound() { play(fire_clip); }
 }

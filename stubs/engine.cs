@@ -146,7 +146,7 @@ namespace UnityEngine
             }
         }
 
-        static Behaviour[] behaviours() { return live().SelectMany(go => go.components.OfType<Behaviour>()).ToArray(); }
+        internal static Behaviour[] behaviours() { return live().SelectMany(go => go.components.OfType<Behaviour>()).ToArray(); }
         static bool usable(Behaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
         static void run(string name)
@@ -369,6 +369,7 @@ namespace UnityEngine
         {
             Engine.log("Application.Quit");
             Engine.quit_requested = true;
+            foreach (Behaviour b in Engine.behaviours()) Engine.callback(b, "OnApplicationQuit");
         }
 
         public static void LoadLevel(int index) { Engine.request_load(index); }

@@ -136,16 +136,16 @@ public class level_tests : game
         get<enemy_attacking_1>("soldier(Clone)").play_hit_2();
         Assert.True(soldier.GetBool("being_hit"));
         game_data.is_game_end = true;
-        int shots = count("sound fire_sound at volume 0.5");
+        int shots = count("sound fire_clip at volume 0.5");
         run("step 20");
-        Assert.Equal(shots, count("sound fire_sound at volume 0.5"));
+        Assert.Equal(shots, count("sound fire_clip at volume 0.5"));
     }
 
     [Fact]
     public void a_helicopter_flies_its_waypoints_fires_bursts_and_falls_when_killed()
     {
         play(1);
-        const string shot = "sound heli_fire_sound at volume 0.5";
+        const string shot = "sound heli_fire_clip at volume 0.5";
         for (int i = 0; i < 1500 && count(shot) < 50; i++) run("step 1");
         Assert.Equal(50, count(shot));
         run("step 90");
