@@ -152,6 +152,11 @@ public class level_tests : game
         Assert.Equal(50, count(shot));
         run("step 30");
         Assert.True(count(shot) > 50);
+        run("tap helicopter OnTriggerEnter heli_trigger");
+        Assert.True(shown("particle_0"));
+        Assert.False(shown("particle_1"));
+        run("wait 0.5");
+        Assert.True(shown("particle_1"));
         run("tap helicopter damage_is 85");
         Assert.True(shown("smoke_particle"));
         run("tap helicopter damage_is 6");

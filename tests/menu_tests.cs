@@ -81,6 +81,9 @@ public class menu_tests : game
         Assert.True(shown("rate_us_panel"));
         run("tap main_menu rate_us_btn_pressed", "tap main_menu exit_rate");
         Assert.True(Engine.quit_requested);
+        run("tap want_to_rate SetActive true", "tap main_menu yes_or_no 0");
+        Assert.False(shown("want_to_rate"));
+        Assert.Equal(0, PlayerPrefs.GetInt("yes_no_rate_us"));
         run("tap main_menu privacy", "tap main_menu more_game_pressed", "tap main_menu share_game", "tap main_menu Fb_open");
         Assert.Equal(new[] { links.rate_us_link, links.privacy_link, links.more_games_link, "https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.examplestudio.guns.fire.shooting", links.fb_link },
             Engine.output.Where(l => l.StartsWith("OpenURL ")).Select(l => l.Substring(8)));

@@ -21,6 +21,8 @@ public class rules_tests : game
         start("main_menu");
         Assert.True(read_date.dev_release);
         Assert.True(shown("ad_item"));
+        run("tap main_menu setting_btn_pressed");
+        Assert.Equal(1, count("Unity ad shown"));
         read_date release = get<read_date>("ads");
         foreach (int days in new[] { 1, 0, 31, -400 })
         {
