@@ -44,6 +44,13 @@ public abstract class game
         Engine.step();
     }
 
+    // The player's way into a level: the main menu, a level button, the start tap.
+    protected static void play(int level)
+    {
+        start("main_menu");
+        run("tap main_menu level_btn_pressed " + level, "step 1", "tap game_starter start_game");
+    }
+
     protected static void run(params string[] lines)
     {
         foreach (string line in lines) player.run(line);

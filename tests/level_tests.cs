@@ -5,13 +5,6 @@ using Xunit;
 
 public class level_tests : game
 {
-    // The player's way into a level: the main menu, a level button, the start tap.
-    static void play(int level)
-    {
-        start("main_menu");
-        run("tap main_menu level_btn_pressed " + level, "step 1", "tap game_starter start_game");
-    }
-
     static Vector3 at(string name) { return find(name).transform.position; }
 
     [Fact]

@@ -8,12 +8,6 @@ using Xunit;
 // The rules, branches and error paths that the jobs rest on.
 public class rules_tests : game
 {
-    static void play(int level)
-    {
-        start("main_menu");
-        run("tap main_menu level_btn_pressed " + level, "step 1", "tap game_starter start_game");
-    }
-
     [Fact]
     public void ads_come_in_from_the_release_day_once_three_levels_are_unlocked()
     {
