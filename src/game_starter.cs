@@ -13,6 +13,5 @@ public class game_starter : MonoBehaviour
         InGameGUI gui = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
         gui.activeate_ingame_panel();
         gui.StartCoroutine(gui.permit_to_fire());
-        gameObject.SetActive(false);
     }
 }
