@@ -28,7 +28,6 @@ public class GameManager1 : MonoBehaviour
         isMusicMute = PlayerPrefs.GetString("Music") == "yes";
         isSoundMute = PlayerPrefs.GetString("Sound") == "yes";
         music = GetComponent<AudioSource>();
-        music.loop = true;
         follow_settings();
         music.Play();
     }

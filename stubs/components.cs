@@ -117,7 +117,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool mute, loop;
+        public bool mute;
         public List<AudioClip> played = new List<AudioClip>();
 
         public void Play() { PlayOneShot(clip); }
