@@ -60,7 +60,11 @@ public static class scenes
     static GameObject obj(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
     {
         GameObject go = new GameObject(name) { tag = tag };
-        if (parent != null) go.transform.parent = parent.transform;
+        if (parent != null)
+        {
+            go.transform.parent = parent.transform;
+            go.transform.localPosition = Vector3.zero;
+        }
         go.SetActive(active);
         built.Add(go);
         return go;

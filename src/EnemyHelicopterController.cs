@@ -49,12 +49,15 @@ public class EnemyHelicopterController : MonoBehaviour
 
     public void damage_is(float _damage)
     {
+        if (health < 0)
+        {
+            return;
+        }
         Instantiate(sparks, new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z), Quaternion.identity);
         StartCoroutine(Disable_Hit_Effect());
         // The fraction is truncated, so a hit of 0.9 deals no damage.
         health -= (int)_damage;
-        // Health of exactly 0 does not kill; it takes a value below zero. Each further hit after
-        // death runs this branch again and counts another kill.
+        // Health of exactly 0 does not kill; it takes a value below zero.
         if (health < 0)
         {
             gameObject.tag = "dead_soldier";
@@ -139,15 +142,15 @@ public class EnemyHelicopterController : MonoBehaviour
     public void die_with_airstrike()
     {
         Instantiate(airstrike_explosion, transform.position, Quaternion.identity);
-        // Two hits so the first crosses the fire threshold and the second kills: 100 - 95 = 5
-        // shows fire, as a vehicle's halved 190 does.
-        damage_is(95);
+        // Two hits so the first crosses the smoke or fire thresholds and the second kills: 100 -
+        // 190 = -90 already dies, and the second hit, after death, changes nothing.
+        damage_is(190);
         damage_is(15000);
     }
 
     public void die_with_barrel_explosion()
     {
-        damage_is(95);
+        damage_is(190);
         damage_is(15000);
     }
 
@@ -165,6 +168,10 @@ public class EnemyHelicopterController : MonoBehaviour
     IEnumerator Shoot()
     {
         yield return new WaitForSeconds(fire_rate);
+        if (health < 0)
+        {
+            yield break;
+        }
         muzzle.SetActive(true);
         Heli_Attack();
         can_attack = true;

@@ -25,9 +25,12 @@ public class EnemyVehicles : MonoBehaviour {
 
     /// <summary>
     /// Damage is halved and truncated: 25 damage removes 12 health. Death needs health below zero,
-    /// so exactly 0 survives. Fire replaces smoke below 11, and smoke shows below 21.
+    /// so exactly 0 survives; a hit after death changes nothing. Fire replaces smoke below 11, and smoke shows below 21.
     /// </summary>
     public void damage_is(float _damage) {
+        if (health < 0) {
+            return;
+        }
         int temp_health = health - (int)((float)_damage / 2);
         _damage /= 2;
         health -= (int)_damage;

@@ -55,7 +55,7 @@ public class enemy_attacking_1 : MonoBehaviour {
     }//Start
 
     void Update() {
-        if (golden_effect_controller.is_golden_bullet) {
+        if (golden_effect_controller.is_golden_bullet || store_item_controller.is_freez) {
             return;
         }
 
