@@ -203,7 +203,12 @@ public static class scenes
 
         GameObject settings = obj("setting_menu_panel", canvas, false);
         foreach (string icon in new string[] { "music_icon", "sound_icon" })
-            obj(icon, settings).AddComponent<Image>().gameObject.AddComponent<sprite_switch>();
+        {
+            GameObject go = obj(icon, settings);
+            go.AddComponent<Image>();
+            go.AddComponent<sprite_switch>();
+            go.AddComponent<Button>().onClick.add_persistent(icon == "music_icon" ? "sprite_swap" : "sprite_swap2");
+        }
         music_value music_slider = obj("music_slider", settings).AddComponent<music_value>();
         music_slider.sen_slider = music_slider.gameObject.AddComponent<Slider>();
         music_slider.sen_slider.onValueChanged.AddListener(v => music_slider.on_slider_change());

@@ -753,7 +753,7 @@ public class InGameGUI : MonoBehaviour
         else
         {
             clipsize_panel.SetActive(false);
-           rocket_count_left.SetActive(true);
+            update_rocket_value(PlayerPrefs.GetInt("rocket_count"));
             but.GetComponent<UnityEngine.UI.Image>().sprite = rocket_sprite;
         }
 

@@ -28,13 +28,13 @@ public class game_gui : MonoBehaviour
     void Start()
     {
         start_panel.SetActive(true);
-        if (read_date.dev_release == true)
-        {
-            show_ads_dev();
-        }
         if (GameObject.FindGameObjectWithTag("ads_obj") != null)
         {
             ads_obj = GameObject.FindGameObjectWithTag("ads_obj");
+        }
+        if (read_date.dev_release == true)
+        {
+            show_ads_dev();
         }
 
         // The gun index equals the level number, so guns needs an entry for every level.

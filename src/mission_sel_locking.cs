@@ -10,9 +10,9 @@ public class mission_sel_locking : MonoBehaviour {
 	void OnEnable ()
     {
         levels_unlocked = PlayerPrefs.GetInt("levels_unlocked");
-        // Six levels per mission: levels_unlocked 7 gives 1, unlocking missions 0 and 1; values 1
-        // to 5 unlock only mission 0.
-        int temp = levels_unlocked / levels_in_mission;
+        // Six levels per mission, each opening with its first level: levels_unlocked 7 gives 1,
+        // unlocking missions 0 and 1; values 1 to 6 unlock only mission 0.
+        int temp = (levels_unlocked - 1) / levels_in_mission;
 
         for (int i = 0; i < 3; i++)
         {

@@ -12,25 +12,18 @@ public class sprite_switch : MonoBehaviour
     void Start ()
     {
 	    image_com = this.gameObject.GetComponent<Image>();
-        // "yes" means muted and shows image_2. Sound is applied last, so it decides the sprite
-        // shown at start.
-        if (PlayerPrefs.GetString("Music") == "yes")
+        // "yes" means muted and shows image_2. Each icon follows its own setting, as the swap that
+        // its button calls does.
+        Button button = GetComponent<Button>();
+        for (int i = 0; button != null && i < button.onClick.GetPersistentEventCount(); i++)
         {
-            image_com.sprite = image_2;
+            if (button.onClick.GetPersistentMethodName(i) == "sprite_swap2")
+            {
+                sprite_swap2();
+                return;
+            }
         }
-        else
-        {
-            image_com.sprite = image_1;
-        }
-
-        if (PlayerPrefs.GetString("Sound") == "yes")
-        {
-            image_com.sprite = image_2;
-        }
-        else
-        {
-            image_com.sprite = image_1;
-        }
+        sprite_swap();
     }
 
     /// <summary>

@@ -319,7 +319,12 @@ public class store_selection : MonoBehaviour
 
 		if(is_game_play)
 		{
-			// During play only this panel closes; OnDisable then restores the time scale.
+			// During play this panel closes and the panel that opened it shows again; OnDisable
+			// then restores the time scale.
+			if(prev_panel!=null)
+			{
+				prev_panel.SetActive(true);
+			}
 			this.gameObject.SetActive(false);
 		}
 		else

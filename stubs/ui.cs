@@ -41,12 +41,23 @@ namespace UnityEngine.UI
     public class Button : MonoBehaviour
     {
         internal bool held;
+        public Events.UnityEvent onClick = new Events.UnityEvent();
         protected bool IsPressed() { return held; }
     }
 }
 
 namespace UnityEngine.Events
 {
+    // Holds the calls that a scene file sets on the event, by method name; a host sets them with
+    // add_persistent, as the scene would.
+    public class UnityEvent
+    {
+        List<string> persistent = new List<string>();
+        public void add_persistent(string method) { persistent.Add(method); }
+        public int GetPersistentEventCount() { return persistent.Count; }
+        public string GetPersistentMethodName(int index) { return persistent[index]; }
+    }
+
     public class UnityEvent<T0>
     {
         List<Action<T0>> listeners = new List<Action<T0>>();

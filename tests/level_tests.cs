@@ -22,7 +22,12 @@ public class level_tests : game
         run("tap ingamegui switch_gun");
         Assert.True(shown("rocket_launcher"));
         Assert.True(shown("rocket_count_left"));
+        Assert.Equal(PlayerPrefs.GetInt("rocket_count").ToString(), text("rocket_count"));
         Assert.False(shown("clipsize_panel"));
+        PlayerPrefs.SetInt("rocket_count", 0);
+        run("tap ingamegui switch_gun", "tap ingamegui switch_gun");
+        Assert.True(shown("out_of_rockets"));
+        Assert.False(get<Image>("shoot_btn").raycastTarget);
         run("tap ingamegui switch_gun");
         Assert.True(shown("rifle"));
         Assert.True(shown("clipsize_panel"));
@@ -94,10 +99,14 @@ public class level_tests : game
     [Fact]
     public void the_mission_gun_fires_a_bullet_a_shot_and_reloads_when_empty()
     {
+        PlayerPrefs.SetInt("dev_rel", 1);
         start("main_menu");
         GameManager.level_no = 2;
-        run("tap weapons_selection_panel SetActive true", "tap weapons_selection_panel next_pressed", "step 1");
+        run("tap weapons_selection_panel SetActive true", "tap weapons_selection_panel next_pressed");
+        int ads = count("Unity ad shown");
+        run("step 1");
         Assert.True(shown("mission_gun_2"));
+        Assert.Equal(ads + 1, count("Unity ad shown"));
         run("tap game_gui start_game");
         Assert.Equal(2, PlayerPrefs.GetInt("levels_unlocked"));
         Assert.True(shown("ingame_penel"));

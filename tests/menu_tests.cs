@@ -31,10 +31,13 @@ public class menu_tests : game
     public void menu_buttons_switch_panels_lock_missions_and_a_level_button_loads_it()
     {
         start("main_menu");
-        PlayerPrefs.SetInt("levels_unlocked", 7);
+        PlayerPrefs.SetInt("levels_unlocked", 6);
         run("tap main_menu play_btn_presssed");
         Assert.True(shown("level_selection_panel"));
         Assert.False(shown("main_menu_panel"));
+        Assert.True(shown("mission_locked_1"));
+        PlayerPrefs.SetInt("levels_unlocked", 7);
+        run("tap main_menu back_of_level_selection_pressed", "tap main_menu play_btn_presssed");
         Assert.True(shown("mission_unlocked_1"));
         Assert.True(shown("mission_locked_2"));
         run("tap main_menu back_of_level_selection_pressed", "tap main_menu setting_btn_pressed");
@@ -49,8 +52,12 @@ public class menu_tests : game
     [Fact]
     public void settings_are_saved_and_the_music_sounds_and_view_follow_them()
     {
+        PlayerPrefs.SetString("Sound", "yes");
         start("main_menu");
-        run("tap main_menu setting_btn_pressed", "tap main_menu music_clicked_off music_icon", "tap music_icon sprite_swap",
+        run("tap main_menu setting_btn_pressed", "step 1");
+        Assert.Equal("image_1", get<Image>("music_icon").sprite.name);
+        Assert.Equal("image_2", get<Image>("sound_icon").sprite.name);
+        run("tap main_menu music_clicked_off music_icon", "tap music_icon sprite_swap",
             "tap main_menu sound_clicked_off sound_icon", "slide music_slider 0.3", "slide sensitivity_slider 0.02");
         Assert.Equal("yes", PlayerPrefs.GetString("Music"));
         Assert.Equal("image_2", get<Image>("music_icon").sprite.name);

@@ -88,6 +88,8 @@ public class rules_tests : game
     public void the_shop_in_a_level_goes_back_to_its_panel_or_restarts_an_ended_level()
     {
         play(1);
+        run("tap ingamegui buy_button_pressed", "step 1", "tap store_panel back_pressed");
+        Assert.True(shown("level_fail_panel"));
         run("tap ingamegui buy_button_pressed", "step 1", "tap store_panel play_btn_pressed");
         Assert.True(shown("level_fail_panel"));
         Assert.False(shown("store_panel"));
