@@ -25,7 +25,8 @@ public class EnemyVehicles : MonoBehaviour {
 
     /// <summary>
     /// Damage is halved and truncated: 25 damage removes 12 health. Death needs health below zero,
-    /// so exactly 0 survives; a hit after death changes nothing. Fire replaces smoke below 11, and smoke shows below 21.
+    /// so exactly 0 survives; a hit after death changes nothing. Fire replaces smoke below 11, and
+    /// smoke shows below 21.
     /// </summary>
     public void damage_is(float _damage) {
         if (health < 0) {
