@@ -48,6 +48,8 @@ public class EnemyHelicopterMovement : MonoBehaviour
 
     public void stop_the_heli()
     {
+        // Also drops a pending wait_and_assign, whose assign_pos would start the movement again.
+        StopAllCoroutines();
         stop_for_seconds = true;
     }
 

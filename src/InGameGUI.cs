@@ -368,6 +368,11 @@ public class InGameGUI : MonoBehaviour
             game_status = status;
             calculate_scores();
             Invoke("make_game_end_mode", 1f);
+            // A loss stops time in calculate_scores, so the Invoke above would never run.
+            if (Time.timeScale == 0f)
+            {
+                make_game_end_mode();
+            }
         }
     }
 

@@ -71,6 +71,14 @@ string [] formation_1={
 			dialog.SetActive(true);
 
 		}
+		// A later launch applies the answer that the dialog saved; a yes starts AppLovin without
+		// asking for the storage permission again.
+		else if(PlayerPrefs.GetInt("consent_answer",-1)==1){
+			applovin_script.init_ads_aplovin(1);
+		}
+		else if(PlayerPrefs.HasKey("consent_answer")){
+			yes_consent(PlayerPrefs.GetInt("consent_answer"));
+		}
 	}
 	
 
@@ -231,14 +239,14 @@ string [] formation_1={
 	public void debug_rotate_ad(){
 		gameObject.SendMessage(formation_1[debig_rotae_ad]);
 		debig_rotae_ad=debig_rotae_ad+1;
-		if(debig_rotae_ad >3){
+		if(debig_rotae_ad >=formation_1.Length){
 			debig_rotae_ad=0;
 		}
 	}
 
 
 	public void yes_consent(int temp){
-	
+		PlayerPrefs.SetInt("consent_answer",temp);
 
 
 		if(temp==1){

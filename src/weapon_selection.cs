@@ -44,10 +44,11 @@ public class weapon_selection : MonoBehaviour
         int weapon_no = game_data.Instance.get_ist_weapon_no();
 
 
-        // Starts at 1 so slot 0 is only shown by the first-run branch below.
+        // Starts at 1 so slot 0 is only shown by the first-run branch below; a stored number past
+        // the last slot takes the fallback at slot 1.
         for (int i = 1; i < guns.Length; i++)
         {
-            if (i == weapon_no)
+            if (i == weapon_no || (i == 1 && weapon_no >= guns.Length))
             {
                 if (weapon_no < guns.Length)
                 {
@@ -71,7 +72,8 @@ public class weapon_selection : MonoBehaviour
         }
         current_weapon = weapon_no;
 
-        // A stored 0 shows slot 0 but records weapon 1 as current.
+        // A stored 0 shows slot 0 but records weapon 1 as current, so the next and previous clicks
+        // hide slot 0 as well.
         if (weapon_no == 0)        //just run once when game starts for first time
         {
             guns[weapon_no].SetActive(true);
@@ -97,6 +99,8 @@ public class weapon_selection : MonoBehaviour
         // Hides the old weapon before current_weapon changes, otherwise it would stay visible.
         guns[current_weapon].SetActive(false);
         guns_activated_blip[current_weapon].SetActive(false);
+        guns[0].SetActive(false);
+        guns_activated_blip[0].SetActive(false);
         current_weapon = wep_no; //next weapon pressed
         // Wraps past the last weapon back to 1, for example 4 with three weapons becomes 1.
         if (current_weapon > total_weapons)
@@ -113,6 +117,8 @@ public class weapon_selection : MonoBehaviour
     {
         guns[current_weapon].SetActive(false);
         guns_activated_blip[current_weapon].SetActive(false);
+        guns[0].SetActive(false);
+        guns_activated_blip[0].SetActive(false);
         current_weapon--;
         // Wraps below 1 to the last weapon, skipping slot 0.
         if (current_weapon <= 0)

@@ -30,12 +30,18 @@ public abstract class game
                     if (!f.IsLiteral && !f.IsInitOnly) statics[f] = f.GetValue(null);
             }
         }
-        foreach (KeyValuePair<FieldInfo, object> field in statics) field.Key.SetValue(null, field.Value);
-        Engine.on_line = null;
-        Engine.reset();
+        relaunch();
         PlayerPrefs.DeleteAll();
         PlayerPrefs.file = null;
         WWW.proxy = server.proxy;
+    }
+
+    // The game closed and started again on the same phone: the saves stay.
+    protected static void relaunch()
+    {
+        foreach (KeyValuePair<FieldInfo, object> field in statics) field.Key.SetValue(null, field.Value);
+        Engine.on_line = null;
+        Engine.reset();
     }
 
     protected static void start(string scene)

@@ -100,8 +100,11 @@ public class menu_tests : game
     public void weapons_wrap_and_buying_selects_the_weapon_or_asks_for_coins()
     {
         start("main_menu");
-        run("tap weapons_selection_panel SetActive true", "tap weapons_selection_panel next_weapon_btn_click 4");
+        run("tap weapons_selection_panel SetActive true");
+        Assert.True(shown("weapon_0"));
+        run("tap weapons_selection_panel next_weapon_btn_click 4");
         Assert.True(shown("weapon_1"));
+        Assert.False(shown("weapon_0"));
         run("tap weapons_selection_panel prev_weapon_btn_click", "tap weapons_selection_panel buy_weapon weapon_3_price");
         Assert.True(shown("nec_panel"));
         Assert.False(shown("weapons_selection_panel"));
@@ -185,9 +188,16 @@ public class menu_tests : game
         Engine.output.Clear();
         run("tap ads yes_consent 0", "tap ingamegui paused_btn_pressed");
         Assert.Equal(new[] { "facebook: no interstitial", "chartboost: no interstitial", "Unity ad shown" }, Engine.output.SkipWhile(l => !l.StartsWith("facebook")).Take(3));
+        relaunch();
+        run("load main_menu", "tap main_menu level_btn_pressed 1", "step 1", "tap ingamegui paused_btn_pressed");
+        Assert.Equal(new[] { "facebook: no interstitial", "Unity ad shown" }, Engine.output.SkipWhile(l => !l.StartsWith("facebook")).Take(2));
         PlayerPrefs.SetInt("ads_removed", 1);
         run("tap ingamegui game_is_ended false");
         Assert.Equal(1, count("Unity ad shown"));
+        run("tap ads yes_consent 1");
+        relaunch();
+        run("load main_menu", "step 1");
+        Assert.True(printed("applovin: started with consent 1"));
     }
 
     [Fact]

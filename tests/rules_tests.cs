@@ -100,6 +100,18 @@ public class rules_tests : game
     }
 
     [Fact]
+    public void a_saved_weapon_past_the_last_slot_shows_weapon_one()
+    {
+        PlayerPrefs.SetInt("current_weapon", 4);
+        start("main_menu");
+        run("tap weapons_selection_panel SetActive true");
+        Assert.True(shown("weapon_1"));
+        run("tap weapons_selection_panel next_weapon_btn_click 2");
+        Assert.True(shown("weapon_2"));
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
     public void a_freeze_cannot_be_stacked_and_can_be_used_again_when_its_timer_ends()
     {
         PlayerPrefs.SetInt("freez_count", 3);
