@@ -21,7 +21,7 @@ public class AgentController : MonoBehaviour {
 
         // Creating a copy of the pointer object.
         if (!pointerObj)
-            pointerObj = Instantiate(pointer, transform.position, Quaternion.identity) as GameObject;
+            pointerObj = Instantiate(pointer, transform.position, Quaternion.identity);
 
         // Getting the NavMeshAgent component of this object.
         agent = GetComponent<UnityEngine.AI.NavMeshAgent>();

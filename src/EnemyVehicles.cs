@@ -32,7 +32,6 @@ public class EnemyVehicles : MonoBehaviour {
         if (health < 0) {
             return;
         }
-        int temp_health = health - (int)((float)_damage / 2);
         _damage /= 2;
         health -= (int)_damage;
         health_bar.SendMessage("change_health", health);

@@ -160,9 +160,8 @@ public class InGameGUI : MonoBehaviour
         if (!PlayerPrefs.HasKey("video_watched"))
             PlayerPrefs.SetInt("video_watched", 0);
         update_soldier_killed();
-        int a = 0;
         // Zero damage draws full health, 100.
-        health_changes(a);
+        health_changes(0);
 
        
 
@@ -502,7 +501,7 @@ public class InGameGUI : MonoBehaviour
             player_health = 0;
         }
         health_text.text = player_health.ToString();
-        float normalized = Mathf.Clamp01(player_health / (float)100);
+        float normalized = Mathf.Clamp01(player_health / 100f);
         health_img.fillAmount = normalized;
 
 
@@ -560,7 +559,6 @@ public class InGameGUI : MonoBehaviour
 
         if (current_rocket_saved > last_saved_missile_count && rocket_launcher_obj != null)
         {
-            int diff = current_rocket_saved - last_saved_missile_count;
         }else if (rocket_launcher_obj != null)
         {
         }

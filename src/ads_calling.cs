@@ -175,25 +175,7 @@ string [] formation_1={
 	
 	
 	public bool is_reward_avail(){
-		
-		bool temp=false;
-		
-		if(CB_script.is_reward_avail()) {
-			
-			
-			temp=true;
-		}
-		
-		else if(unity_script.is_ad_available())
-		{
-			
-			temp=true;
-		} else {temp=false;}
-		
-		
-		return temp;
-		
-		
+		return CB_script.is_reward_avail() || unity_script.is_ad_available();
 	}
 	
 

@@ -9,10 +9,7 @@ public class double_coins:MonoBehaviour {
 		
 
 		if (Application.platform == RuntimePlatform.Android ||Application.platform == RuntimePlatform.IPhonePlayer ) {
-
-			unity_ads_script= FindObjectOfType(typeof(ads_calling))as ads_calling;
-			bool temp =unity_ads_script. is_reward_avail();
-			if (temp) {
+			if (unity_ads_script.is_reward_avail()) {
 				gameObject.SetActive(true);
 			} else {
 				gameObject.SetActive(false);
@@ -31,8 +28,7 @@ public class double_coins:MonoBehaviour {
 			
 			
 			unity_ads_script= FindObjectOfType(typeof(ads_calling))as ads_calling;
-			bool temp =unity_ads_script. is_reward_avail();
-			if (temp) {
+			if (unity_ads_script.is_reward_avail()) {
 				gameObject.SetActive(true);
 			} else {
 				gameObject.SetActive(false);

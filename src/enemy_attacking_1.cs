@@ -118,7 +118,7 @@ public class enemy_attacking_1 : MonoBehaviour {
                         if (!golden_effect_controller.is_golden_bullet) {
                             // bullet shoot is here //
                             anim_controller.speed = 0.7f;
-                            GameObject temp = (GameObject)Instantiate(bullet_prefab, bullet_fire_pos.position, Quaternion.identity);
+                            GameObject temp = Instantiate(bullet_prefab, bullet_fire_pos.position, Quaternion.identity);
                             enemy_bullet_mover temp_script = temp.GetComponent<enemy_bullet_mover>();
                             StartCoroutine(flash_the_muzzel());
                             temp_script.target = temp_pos;

@@ -62,10 +62,9 @@ public class inventory : MonoBehaviour
     public void fill_bar()
     {
         int tempint = PlayerPrefs.GetInt(weapon_name);
-        float temp_percentage = (float)tempint;
         // Each level fills a fifth of the bar, so level 3 gives 0.6 and shows "60"; levels above 5
         // overflow past a full bar.
-        float fill_value = temp_percentage * 0.2f;
+        float fill_value = tempint * 0.2f;
         bar_image.fillAmount = fill_value;
         percentage_text.text = (bar_image.fillAmount * 100).ToString();
         if (tempint < final_value)

@@ -16,7 +16,7 @@ public class music_value : MonoBehaviour
 
     public void on_slider_change()
     { 
-        float val = sen_slider.value * 1.0f ;
+        float val = sen_slider.value;
 
         // Stored volume stays within 0..1; a missing key is written as 0.5 on first read, so a
         // first open shows the slider at half.
@@ -36,7 +36,6 @@ public class music_value : MonoBehaviour
          else
         {
             sen = PlayerPrefs.GetFloat("music_value");
-            sen /= 1f ;
         }
         sen_slider.value = sen;
     }

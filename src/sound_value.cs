@@ -16,7 +16,7 @@ public class sound_value : MonoBehaviour
 
     public void on_slider_change()
     { 
-        float val = sen_slider.value * 1.0f ;
+        float val = sen_slider.value;
 
         // Same scheme as music_value under sound_value: clamped to 0..1, and a missing key is
         // written as 0.5 on first read.
@@ -36,7 +36,6 @@ public class sound_value : MonoBehaviour
          else
         {
             sen = PlayerPrefs.GetFloat("sound_value");
-            sen /= 1f ;
         }
         sen_slider.value = sen;
     }

@@ -99,7 +99,7 @@ public class store_selection : MonoBehaviour
 		// Coins are re-read from PlayerPrefs rather than the cached field, so the price check uses
 		// the saved balance.
 		total_coins = PlayerPrefs.GetInt("total_coins");
-		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>() as purchase_meta;
+		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>();
 
 
 		int air_strike_count = purchase_script.number_of_items;
@@ -147,7 +147,7 @@ public class store_selection : MonoBehaviour
 	public void buy_special_pack2(GameObject obj_clicked)
 	{
 		total_coins = PlayerPrefs.GetInt("total_coins");
-		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>() as purchase_meta;
+		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>();
 
 
 		// The second bundle adds extra: with 3 items the player gets 4 air strikes, 5 medic packs
@@ -226,7 +226,7 @@ public class store_selection : MonoBehaviour
 	public void buy_medic_pack(GameObject obj_clicked)
 	{
 		total_coins = PlayerPrefs.GetInt("total_coins");
-		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>() as purchase_meta;
+		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>();
 
 		int no_of_items = purchase_script.number_of_items;
 		int price = purchase_script.price;
@@ -253,7 +253,7 @@ public class store_selection : MonoBehaviour
 	public void buy_air_strike_pack(GameObject obj_clicked)
 	{
 		total_coins = PlayerPrefs.GetInt("total_coins");
-		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>() as purchase_meta;
+		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>();
 		
 		int no_of_items = purchase_script.number_of_items;
 		int price = purchase_script.price;
@@ -279,7 +279,7 @@ public class store_selection : MonoBehaviour
 	public void buy_rocket_pack(GameObject obj_clicked)
 	{
 		total_coins = PlayerPrefs.GetInt("total_coins");
-		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>() as purchase_meta;
+		purchase_meta purchase_script = obj_clicked.GetComponent<purchase_meta>();
 		
 		int no_of_items = purchase_script.number_of_items;
 		int price = purchase_script.price;
