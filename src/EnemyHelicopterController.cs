@@ -199,10 +199,10 @@ public class EnemyHelicopterController : MonoBehaviour
     void Heli_Attack()
     {
         GameObject bullet = Instantiate(bullet_prefab, bullet_fire_pos.position, Quaternion.identity);
-        enemy_bullet_mover s = bullet.GetComponent<enemy_bullet_mover>();
+        enemy_bullet_mover bullet_script = bullet.GetComponent<enemy_bullet_mover>();
         sound_manager.play_heli_fire_sound();
         // The vertical range is 0.5 to 0.5, so the aim is always half a unit above the target,
         // with side and depth spread only.
-        s.target = new Vector3(target_transform.position.x + Random.Range(-0.5f, 0.5f), target_transform.position.y + Random.Range(0.5f, 0.5f), target_transform.position.z + Random.Range(-2f, 2f));
+        bullet_script.target = new Vector3(target_transform.position.x + Random.Range(-0.5f, 0.5f), target_transform.position.y + Random.Range(0.5f, 0.5f), target_transform.position.z + Random.Range(-2f, 2f));
     }
 }

@@ -63,8 +63,8 @@ public class EnemyVehicles : MonoBehaviour {
             tire.GetComponent<Rigidbody>().isKinematic = false;
             tire.GetComponent<Rigidbody>().useGravity = true;
             // The integer Range gives 50 to 99; times 50, that is 2500 to 4950 on each axis.
-            float temp_int = Random.Range(50, 100);
-            tire.GetComponent<Rigidbody>().AddForce(new Vector3(temp_int, temp_int, temp_int) * 50);
+            float force = Random.Range(50, 100);
+            tire.GetComponent<Rigidbody>().AddForce(new Vector3(force, force, force) * 50);
             Destroy(tire, 5);
         }
 

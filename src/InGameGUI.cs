@@ -17,7 +17,7 @@ public class InGameGUI : MonoBehaviour
 
     bool game_status;
     int soldier_killed;
-    int infantry_units_killed;
+    int humvee_destroyed;
     int heli_destroyed;
     int total_coins;
     int player_health;
@@ -396,40 +396,40 @@ public class InGameGUI : MonoBehaviour
         }
 
         soldier_killed = GameManager.soldier_killed;
-        infantry_units_killed = GameManager.humvee_destroyed;
+        humvee_destroyed = GameManager.humvee_destroyed;
         heli_destroyed = GameManager.heli_destroyed;
         // One random multiplier of 3 to 5 coins per soldier kill. Example: 4 kills with a
         // multiplier of 4, 1 humvee, 1 heli and 2 headshots give 16 + 5 + 10 + 20 = 51.
-        int shield_coins = UnityEngine.Random.Range(3, 6);
+        int coins_per_soldier = UnityEngine.Random.Range(3, 6);
         int head_shots = Gun.head_shot_count;
         int head_shot_coins = head_shots * 10;
-        total_coins = soldier_killed * shield_coins + infantry_units_killed * 5 + heli_destroyed * 10 + head_shot_coins;
+        total_coins = soldier_killed * coins_per_soldier + humvee_destroyed * 5 + heli_destroyed * 10 + head_shot_coins;
         if (game_status)
         {
-            int levels_ = PlayerPrefs.GetInt("levels_unlocked");
+            int levels_unlocked = PlayerPrefs.GetInt("levels_unlocked");
             // Only clearing the highest unlocked level doubles coins and unlocks the next one; on
             // replays of earlier levels neither happens.
-            if (level_no >= levels_)
+            if (level_no >= levels_unlocked)
             {
                 total_coins *= 2;
 
                 // Clearing with levels_unlocked at 9 also grants 3 air strikes.
-                if (levels_ == 9)
+                if (levels_unlocked == 9)
                 {
-                    int coins_ = PlayerPrefs.GetInt("air_strike_count");
-                    coins_ += 3;
-                    PlayerPrefs.SetInt("air_strike_count", coins_);
+                    int air_strikes = PlayerPrefs.GetInt("air_strike_count");
+                    air_strikes += 3;
+                    PlayerPrefs.SetInt("air_strike_count", air_strikes);
                 }
-                levels_++;
-                PlayerPrefs.SetInt("levels_unlocked", levels_);
+                levels_unlocked++;
+                PlayerPrefs.SetInt("levels_unlocked", levels_unlocked);
             }
 
-            int prevois_coins = PlayerPrefs.GetInt("total_coins");
+            int previous_coins = PlayerPrefs.GetInt("total_coins");
             // Headshot coins are added a second time on a win, after any doubling. In the example
             // above with doubling: 102 + 20 = 122 is saved and shown.
             total_coins += head_shot_coins;
-            prevois_coins += total_coins;
-            PlayerPrefs.SetInt("total_coins", prevois_coins);
+            previous_coins += total_coins;
+            PlayerPrefs.SetInt("total_coins", previous_coins);
             Camera.main.SendMessage("play_mission_accomplish_sound", SendMessageOptions.DontRequireReceiver);
             ingame_penel.SetActive(false);
             pause_panel.SetActive(false);

@@ -8,7 +8,7 @@ public class ads_calling : MonoBehaviour {
 	int ads_started_with;
 	public static bool ads_removed=false;
 	string [] selected_formation;
-	GameObject is_double_coins;
+	GameObject reward_asker;
 	int start_ad_formation_counter;
 	public GameObject dialog;
 
@@ -51,7 +51,7 @@ string [] formation_1={
 	int total_ads_network=2;
 	string debugging_text=string.Empty;
 
-	int debig_rotae_ad=0;
+	int debug_ad_index=0;
 	static int rotate_number=0;
 	// Use this for initialization
 	void Start () {
@@ -143,20 +143,20 @@ string [] formation_1={
 		{
 			
 		case 1:
-			for(int temp=0; temp < formation_1.Length; temp ++){
-				selected_formation[temp]=formation_1[temp];
+			for(int i=0; i < formation_1.Length; i ++){
+				selected_formation[i]=formation_1[i];
 			}
 			break;
 			
 		case 2:
-			for(int temp=0; temp < formation_1.Length; temp ++){
-				selected_formation[temp]=formation_2[temp];
+			for(int i=0; i < formation_1.Length; i ++){
+				selected_formation[i]=formation_2[i];
 			}
 			break;
 			
 		case 3:
-			for(int temp=0; temp < formation_1.Length; temp ++){
-				selected_formation[temp]=formation_3[temp];
+			for(int i=0; i < formation_1.Length; i ++){
+				selected_formation[i]=formation_3[i];
 			}
 			break;
 			
@@ -182,9 +182,9 @@ string [] formation_1={
 
 
 	
-	public void show_reward(GameObject temp){
+	public void show_reward(GameObject asker){
 		
-		is_double_coins=temp;
+		reward_asker=asker;
 		if(CB_script.is_reward_avail()) {
 			
 			
@@ -205,9 +205,9 @@ string [] formation_1={
 	
 	
 	public void ad_the_reward(){
-		if(is_double_coins==null) {return;}
+		if(reward_asker==null) {return;}
 		
-		if(is_double_coins.tag=="double_coins"){
+		if(reward_asker.tag=="double_coins"){
 			
 			ingameGUI_script= FindObjectOfType(typeof(InGameGUI))as InGameGUI;
 			if (ingameGUI_script!=null){
@@ -219,21 +219,21 @@ string [] formation_1={
 	}
 	
 	public void debug_rotate_ad(){
-		gameObject.SendMessage(formation_1[debig_rotae_ad]);
-		debig_rotae_ad=debig_rotae_ad+1;
-		if(debig_rotae_ad >=formation_1.Length){
-			debig_rotae_ad=0;
+		gameObject.SendMessage(formation_1[debug_ad_index]);
+		debug_ad_index=debug_ad_index+1;
+		if(debug_ad_index >=formation_1.Length){
+			debug_ad_index=0;
 		}
 	}
 
 
-	public void yes_consent(int temp){
-		PlayerPrefs.SetInt("consent_answer",temp);
+	public void yes_consent(int answer){
+		PlayerPrefs.SetInt("consent_answer",answer);
 
 
-		if(temp==1){
+		if(answer==1){
 			AndroidRuntimePermissions.RequestPermission("android.permission.WRITE_EXTERNAL_STORAGE");
-			applovin_script.init_ads_aplovin(temp);
+			applovin_script.init_ads_aplovin(answer);
 		}else{
 			formation_1=new string [] {
 				"ShowInterstitial_Fb",

@@ -68,17 +68,17 @@ public class bird_movement_1 : MonoBehaviour {
         }
     }//update
 
-    int rand_pt;
+    int pt_counter;
     /// <summary>
     /// GetComponentsInChildren includes the container itself at index 0, so wrapping goes to 1.
     /// With 3 points the order is 1, 2, 3, 1, and so on.
     /// </summary>
     public void next_pt() {
-        rand_pt++;
-        if (rand_pt >= way_points.Length) {
-            rand_pt = 1;
+        pt_counter++;
+        if (pt_counter >= way_points.Length) {
+            pt_counter = 1;
         }
-        current_pt = rand_pt;
+        current_pt = pt_counter;
 
         current_target = way_points[current_pt].position;
         is_moving = true;

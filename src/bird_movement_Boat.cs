@@ -72,17 +72,17 @@ public class bird_movement_Boat : MonoBehaviour {
         }
     }//update
 
-    int rand_pt;
+    int pt_counter;
     /// <summary>
     /// Index 0 is the container's own transform, so wrapping goes to 1. With 3 points the order is
     /// 1, 2, 3, 1, and so on.
     /// </summary>
     public void next_pt() {
-        rand_pt++;
-        if (rand_pt >= way_points.Length) {
-            rand_pt = 1;
+        pt_counter++;
+        if (pt_counter >= way_points.Length) {
+            pt_counter = 1;
         }
-        current_pt = rand_pt;
+        current_pt = pt_counter;
 
         current_target = way_points[current_pt].position;
         is_moving = true;

@@ -20,8 +20,8 @@ public class custom_banner : MonoBehaviour {
 
     public void screen_change() {
 
-        foreach (GameObject ss in banners) {
-            ss.SetActive(false);
+        foreach (GameObject banner in banners) {
+            banner.SetActive(false);
         }
         
         // The integer Range excludes the maximum, so the index is 0 to Length-1; banners must hold

@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class double_coins:MonoBehaviour {
 
-	ads_calling unity_ads_script;
+	ads_calling ads_script;
 
 	void Start () {
-		unity_ads_script= FindObjectOfType(typeof(ads_calling))as ads_calling;
+		ads_script= FindObjectOfType(typeof(ads_calling))as ads_calling;
 		
 
 		if (Application.platform == RuntimePlatform.Android ||Application.platform == RuntimePlatform.IPhonePlayer ) {
-			if (unity_ads_script.is_reward_avail()) {
+			if (ads_script.is_reward_avail()) {
 				gameObject.SetActive(true);
 			} else {
 				gameObject.SetActive(false);
@@ -27,8 +27,8 @@ public class double_coins:MonoBehaviour {
 			
 			
 			
-			unity_ads_script= FindObjectOfType(typeof(ads_calling))as ads_calling;
-			if (unity_ads_script.is_reward_avail()) {
+			ads_script= FindObjectOfType(typeof(ads_calling))as ads_calling;
+			if (ads_script.is_reward_avail()) {
 				gameObject.SetActive(true);
 			} else {
 				gameObject.SetActive(false);
@@ -38,7 +38,7 @@ public class double_coins:MonoBehaviour {
 	}
 	
 	public void double_coins_pressed(){
-		unity_ads_script.show_reward(gameObject);	
+		ads_script.show_reward(gameObject);	
 		gameObject.SetActive(false);
 		
 	}

@@ -38,7 +38,7 @@ public class enemy_attacking_1 : MonoBehaviour {
     Transform player_transform;
     int max_shooting_allowed = 5;
 
-    bool pos_bool = true;
+    bool first_aim = true;
 
     bool golden_bullet_start;
 
@@ -93,21 +93,21 @@ public class enemy_attacking_1 : MonoBehaviour {
         if (waiting_end_state) {
             if (wait_for_anim_start) {
                 if (anim_controller.GetCurrentAnimatorStateInfo(0).IsName(current_state_name)) {
-                    // temp counts frames spent in the state. Past max_shooting_allowed, a new aim
-                    // point is chosen and waiting for the end begins.
-                    if (temp <= max_shooting_allowed) {
-                        temp++;
+                    // shooting_frames counts frames spent in the state. Past max_shooting_allowed, a
+                    // new aim point is chosen and waiting for the end begins.
+                    if (shooting_frames <= max_shooting_allowed) {
+                        shooting_frames++;
                     } else {
                         // Aims at the camera plus an integer offset on x and y. With max 6, the
                         // offset is -6 to 5.
-                        temp_pos = new Vector3(cam_transform.position.x + Random.Range(-max_shooting_allowed, max_shooting_allowed), cam_transform.position.y + Random.Range(-max_shooting_allowed, max_shooting_allowed), cam_transform.position.z);
+                        aim_pos = new Vector3(cam_transform.position.x + Random.Range(-max_shooting_allowed, max_shooting_allowed), cam_transform.position.y + Random.Range(-max_shooting_allowed, max_shooting_allowed), cam_transform.position.z);
                         wait_for_anim_start = false;
-                        temp = 0;
+                        shooting_frames = 0;
                     }
                     // Gives the first burst an aim point before the frame count picks one.
-                    if (pos_bool) {
-                        temp_pos = new Vector3(cam_transform.position.x + Random.Range(-max_shooting_allowed, max_shooting_allowed), cam_transform.position.y + Random.Range(-max_shooting_allowed, max_shooting_allowed), cam_transform.position.z);
-                        pos_bool = false;
+                    if (first_aim) {
+                        aim_pos = new Vector3(cam_transform.position.x + Random.Range(-max_shooting_allowed, max_shooting_allowed), cam_transform.position.y + Random.Range(-max_shooting_allowed, max_shooting_allowed), cam_transform.position.z);
+                        first_aim = false;
                     }
 
                     // wait allows one shot; true_bool sets it again shortly after, but only while
@@ -118,10 +118,10 @@ public class enemy_attacking_1 : MonoBehaviour {
                         if (!golden_effect_controller.is_golden_bullet) {
                             // bullet shoot is here //
                             anim_controller.speed = 0.7f;
-                            GameObject temp = Instantiate(bullet_prefab, bullet_fire_pos.position, Quaternion.identity);
-                            enemy_bullet_mover temp_script = temp.GetComponent<enemy_bullet_mover>();
-                            StartCoroutine(flash_the_muzzel());
-                            temp_script.target = temp_pos;
+                            GameObject bullet = Instantiate(bullet_prefab, bullet_fire_pos.position, Quaternion.identity);
+                            enemy_bullet_mover bullet_script = bullet.GetComponent<enemy_bullet_mover>();
+                            StartCoroutine(flash_the_muzzle());
+                            bullet_script.target = aim_pos;
                             if (GameObject.FindGameObjectWithTag("interactive_sound") != null) {
                                 GameObject.FindGameObjectWithTag("interactive_sound").SendMessage("play_fire_sound");
                             }
@@ -130,7 +130,7 @@ public class enemy_attacking_1 : MonoBehaviour {
                             // of the random point.
                             bullet_count++;
                             if (bullet_count % 5 == 0) {
-                                temp_script.target = player_transform.position;
+                                bullet_script.target = player_transform.position;
                             }
                         }
 					}
@@ -151,14 +151,14 @@ public class enemy_attacking_1 : MonoBehaviour {
         wait = true;
     }
 
-    Vector3 temp_pos;
-    int pos_int_count, temp;
+    Vector3 aim_pos;
+    int pos_int_count, shooting_frames;
     bool wait;
 
     /// <summary>
     /// The flash lasts 0.01 seconds, about one frame.
     /// </summary>
-    IEnumerator flash_the_muzzel() {
+    IEnumerator flash_the_muzzle() {
         muzzle.gameObject.SetActive(true);
         yield return new WaitForSeconds(0.01f);
         muzzle.gameObject.SetActive(false);

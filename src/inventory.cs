@@ -61,18 +61,18 @@ public class inventory : MonoBehaviour
 
     public void fill_bar()
     {
-        int tempint = PlayerPrefs.GetInt(weapon_name);
+        int level = PlayerPrefs.GetInt(weapon_name);
         // Each level fills a fifth of the bar, so level 3 gives 0.6 and shows "60"; levels above 5
         // overflow past a full bar.
-        float fill_value = tempint * 0.2f;
+        float fill_value = level * 0.2f;
         bar_image.fillAmount = fill_value;
         percentage_text.text = (bar_image.fillAmount * 100).ToString();
-        if (tempint < final_value)
+        if (level < final_value)
         {
             // The shown price is the one for the next level, so upgrade_prices needs at least
             // final_value + 1 entries, with index 0 unused by this path.
-            tempint++;
-            upgrade_price_text.text = upgrade_prices[tempint].ToString();
+            level++;
+            upgrade_price_text.text = upgrade_prices[level].ToString();
         }
         else
         {
@@ -82,7 +82,7 @@ public class inventory : MonoBehaviour
 
         // Stays at the current level once maxed; upgrade_pressed relies on the button being hidden
         // then.
-        next_invent_no = tempint;
+        next_invent_no = level;
     }
 
     public void upgrade_pressed()

@@ -264,16 +264,16 @@ public class main_menu_1 : MonoBehaviour
     /// <summary>
     /// 1 asks for a rating, 0 quits; any other value leaves want_to_rate showing.
     /// </summary>
-    public void yes_or_no(int temp)
+    public void yes_or_no(int answer)
     {
-        if(temp ==1 )
+        if(answer ==1 )
         {
             want_to_rate.SetActive(false);
             PlayerPrefs.SetInt("yes_no_rate_us", 1);
 
             show_pop_up();
         }
-        else if( temp == 0 )
+        else if( answer == 0 )
         {
             want_to_rate.SetActive(false);
             PlayerPrefs.SetInt("yes_no_rate_us", 0);

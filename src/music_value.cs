@@ -27,16 +27,16 @@ public class music_value : MonoBehaviour
     }
     public void set_value()
     {
-        float sen;
+        float volume;
         if(!PlayerPrefs.HasKey("music_value"))
         {
             PlayerPrefs.SetFloat("music_value", 0.5f);
-            sen = 0.5f; 
+            volume = 0.5f; 
         }
          else
         {
-            sen = PlayerPrefs.GetFloat("music_value");
+            volume = PlayerPrefs.GetFloat("music_value");
         }
-        sen_slider.value = sen;
+        sen_slider.value = volume;
     }
 }

@@ -171,9 +171,9 @@ public class remote_more_games : MonoBehaviour {
 
 		
 
-			int temp = UnityEngine.Random.Range(1, 4);
-		string compile_string = account_string + temp.ToString() + ".html";
-		serverUrl= compile_string;
+			int page = UnityEngine.Random.Range(1, 4);
+		string url = account_string + page.ToString() + ".html";
+		serverUrl= url;
 
 		StopCoroutine("WaitForRequest");
 		
@@ -256,9 +256,9 @@ public class remote_more_games : MonoBehaviour {
 		
 		
 		
-		int temp = UnityEngine.Random.Range(1, 4);
-		string compile_string = account_string + temp.ToString() + ".html";
-		serverUrl= compile_string;
+		int page = UnityEngine.Random.Range(1, 4);
+		string url = account_string + page.ToString() + ".html";
+		serverUrl= url;
 		
 		StopCoroutine("WaitForRequest_Banner");
 		

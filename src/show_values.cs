@@ -20,10 +20,10 @@ public class show_values : MonoBehaviour
     int medic; 
     int airstrike; 
     int rocket;
-    int freez_time; 
+    int freez_count; 
 
     public Text text;
-    int total_str=0;
+    int total_stars=0;
 
     void Awake()
     {
@@ -31,7 +31,7 @@ public class show_values : MonoBehaviour
         airstrike = PlayerPrefs.GetInt("air_strike_count");
         medic = PlayerPrefs.GetInt("medic_pack_count");
         rocket = PlayerPrefs.GetInt("rocket_count");
-        freez_time = PlayerPrefs.GetInt("freez_count");
+        freez_count = PlayerPrefs.GetInt("freez_count");
         show();
     }
     
@@ -80,13 +80,13 @@ public class show_values : MonoBehaviour
         }
         else if (type == value_type.freez)
         {
-            freez_time = PlayerPrefs.GetInt("freez_count");
-            text.text = freez_time.ToString();
+            freez_count = PlayerPrefs.GetInt("freez_count");
+            text.text = freez_count.ToString();
         }
         else if (type == value_type.stars)
         {
             cal_stars();
-            text.text = total_str.ToString();
+            text.text = total_stars.ToString();
         }
         else if (type == value_type.rocket)
         {
@@ -106,11 +106,11 @@ public class show_values : MonoBehaviour
     /// </summary>
     public void cal_stars()
     {
-        int start = 30;
+        int last_index = 30;
         int temp_sum = 0;
 
         string data = PlayerPrefs.GetString("stars_value1");
-        for (int i = 1; i <= start; i++)
+        for (int i = 1; i <= last_index; i++)
         {
             char c = data[i];
             // A non-digit gives -1 and lowers the sum. With thirty '3' digits in each string the
@@ -121,7 +121,7 @@ public class show_values : MonoBehaviour
         }
 
         data = PlayerPrefs.GetString("stars_value2");
-        for (int i = 1; i <= start; i++)
+        for (int i = 1; i <= last_index; i++)
         {
             char c = data[i];
             int x = (int)char.GetNumericValue(c);
@@ -130,7 +130,7 @@ public class show_values : MonoBehaviour
         }    
     
         data = PlayerPrefs.GetString("stars_value3");
-        for (int i = 1; i <= start; i++)
+        for (int i = 1; i <= last_index; i++)
         {
             char c = data[i];
             int x = (int)char.GetNumericValue(c);
@@ -138,7 +138,7 @@ public class show_values : MonoBehaviour
             temp_sum = temp_sum + x;
         }
 
-        total_str = temp_sum;
+        total_stars = temp_sum;
 
     }
 }

@@ -27,16 +27,16 @@ public class sound_value : MonoBehaviour
     }
     public void set_value()
     {
-        float sen;
+        float volume;
         if(!PlayerPrefs.HasKey("sound_value"))
         {
             PlayerPrefs.SetFloat("sound_value", 0.5f);
-            sen = 0.5f; 
+            volume = 0.5f; 
         }
          else
         {
-            sen = PlayerPrefs.GetFloat("sound_value");
+            volume = PlayerPrefs.GetFloat("sound_value");
         }
-        sen_slider.value = sen;
+        sen_slider.value = volume;
     }
 }

@@ -14,7 +14,7 @@ public class store_item_controller : MonoBehaviour {
 
     public static bool is_freez = false;
     public GameObject timer_for_freez;
-    bool can_use;
+    bool freez_locked;
 
     void Awake() {
     }//Awake
@@ -82,7 +82,7 @@ public class store_item_controller : MonoBehaviour {
             }
         }
 
-    }//bomberd_enemies
+    }//bombard_enemies
 
     /// <summary>
     /// The count never drops below zero; the GUI is refreshed even when nothing was consumed.
@@ -105,14 +105,15 @@ public class store_item_controller : MonoBehaviour {
     }//use_medic_kit
 
     /// <summary>
-    /// can_use works as a lock: once set, further calls return at once until make_active clears it.
+    /// freez_locked works as a lock: once set, further calls return at once until make_active clears
+    /// it.
     /// The lock is taken even when no enemy soldier exists or no freeze is left.
     /// </summary>
     public void use_freez_kit() {
-        if (can_use) {
+        if (freez_locked) {
             return;
         }
-        can_use = true;
+        freez_locked = true;
         if (GameObject.FindGameObjectWithTag("enemy_soldier") != null && freez_count > 0) {
             freez_count--;
             PlayerPrefs.SetInt("freez_count", freez_count);
@@ -123,7 +124,7 @@ public class store_item_controller : MonoBehaviour {
     }//use_freez_kit
 
     public void make_active() {
-        can_use = false;
+        freez_locked = false;
     }
 
     public void consume_rocket() {

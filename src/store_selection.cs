@@ -479,9 +479,9 @@ public class store_selection : MonoBehaviour
 	/// <summary>
 	/// Same as button_item_clicked, but the chosen index is also kept in panel_to_activate.
 	/// </summary>
-	public void open_store_panel_no(int temp)
+	public void open_store_panel_no(int no)
 	{
-		panel_to_activate = temp;
+		panel_to_activate = no;
 
 		foreach(GameObject item in store_item)
 		{
