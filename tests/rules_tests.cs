@@ -5,7 +5,7 @@ using NavMeshExtension;
 using UnityEngine;
 using Xunit;
 
-// The rules, branches and error paths that the jobs rest on.
+// The rules, branches and error paths that the menus and the levels rest on.
 public class rules_tests : game
 {
     [Fact]
