@@ -172,8 +172,7 @@ public class remote_more_games : MonoBehaviour {
 		
 
 			int page = UnityEngine.Random.Range(1, 4);
-		string url = account_string + page.ToString() + ".html";
-		serverUrl= url;
+		serverUrl= account_string + page.ToString() + ".html";
 
 		StopCoroutine("WaitForRequest");
 		
@@ -257,8 +256,7 @@ public class remote_more_games : MonoBehaviour {
 		
 		
 		int page = UnityEngine.Random.Range(1, 4);
-		string url = account_string + page.ToString() + ".html";
-		serverUrl= url;
+		serverUrl= account_string + page.ToString() + ".html";
 		
 		StopCoroutine("WaitForRequest_Banner");
 		

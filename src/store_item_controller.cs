@@ -105,9 +105,8 @@ public class store_item_controller : MonoBehaviour {
     }//use_medic_kit
 
     /// <summary>
-    /// freez_locked works as a lock: once set, further calls return at once until make_active clears
-    /// it.
-    /// The lock is taken even when no enemy soldier exists or no freeze is left.
+    /// freez_locked works as a lock: once set, further calls return at once until make_active
+    /// clears it. The lock is taken even when no enemy soldier exists or no freeze is left.
     /// </summary>
     public void use_freez_kit() {
         if (freez_locked) {
